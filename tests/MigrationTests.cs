@@ -61,17 +61,19 @@ namespace GALREVAN.ZalroLio.ExtendDB.Tests
         }
 
         [Fact]
-        public void TargetModelMatchesTheContext()
+        public void TargetModelAndSnapshotMatchTheContext()
         {
             using var context = new ExtendZalroLioContext();
             var migrations = context.GetService<IMigrationsAssembly>();
             var migration = migrations.CreateMigration(migrations.Migrations[Id], context.Database.ProviderName);
             var initializer = context.GetService<IModelRuntimeInitializer>();
             var target = initializer.Initialize(((IMutableModel)migration.TargetModel).FinalizeModel(), true, null);
-            var model = context.GetService<IDesignTimeModel>().Model;
+            var snapshot = initializer.Initialize(((IMutableModel)migrations.ModelSnapshot.Model).FinalizeModel(), true, null);
+            var model = context.GetService<IDesignTimeModel>().Model.GetRelationalModel();
+            var differ = context.GetService<IMigrationsModelDiffer>();
 
-            Assert.False(context.GetService<IMigrationsModelDiffer>()
-                .HasDifferences(target.GetRelationalModel(), model.GetRelationalModel()));
+            Assert.False(differ.HasDifferences(target.GetRelationalModel(), model));
+            Assert.False(differ.HasDifferences(snapshot.GetRelationalModel(), model));
         }
     }
 }
