@@ -66,14 +66,14 @@ namespace GALREVAN.ZalroLio.ExtendDB.Tests
             using var context = new ExtendZalroLioContext();
             var migrations = context.GetService<IMigrationsAssembly>();
             var migration = migrations.CreateMigration(migrations.Migrations[Id], context.Database.ProviderName);
-            var initializer = context.GetService<IModelRuntimeInitializer>();
-            var target = initializer.Initialize(((IMutableModel)migration.TargetModel).FinalizeModel(), true, null);
-            var snapshot = initializer.Initialize(((IMutableModel)migrations.ModelSnapshot.Model).FinalizeModel(), true, null);
             var model = context.GetService<IDesignTimeModel>().Model.GetRelationalModel();
             var differ = context.GetService<IMigrationsModelDiffer>();
+            // Finalized as EF's Migrator does before it compares models.
+            IRelationalModel Finalize(IModel built) => context.GetService<IModelRuntimeInitializer>()
+                .Initialize(((IMutableModel)built).FinalizeModel(), true, null).GetRelationalModel();
 
-            Assert.False(differ.HasDifferences(target.GetRelationalModel(), model));
-            Assert.False(differ.HasDifferences(snapshot.GetRelationalModel(), model));
+            Assert.False(differ.HasDifferences(Finalize(migration.TargetModel), model));
+            Assert.False(differ.HasDifferences(Finalize(migrations.ModelSnapshot.Model), model));
         }
     }
 }
